@@ -93,19 +93,17 @@ public class Ball_Selecttion : MonoBehaviour
         IsBus18 = false;
         IsBus19 = false;
         IsBus20 = false;
-        // The test reads i, not t, and i is 0 when Start runs. Each pass therefore enables
-        // balls[0] again. The other balls keep whatever active state the scene gave them until the
-        // first page change rewrites all of them.
+        // Only the first ball is left active. All others are turned off.
         for (int t = 0; t < balls.Count; t++)
         {
-            if (i == 0)
+            if (t == 0)
             {
 
                 balls[0].gameObject.SetActive(true);
             }
             else
             {
-                balls[i].gameObject.SetActive(false);
+                balls[t].gameObject.SetActive(false);
             }
         }
         // The screen opens on index 0, so there is no earlier page to go to.
@@ -834,7 +832,10 @@ public class Ball_Selecttion : MonoBehaviour
     /// </summary>
     public void BuyOrNot()
     {
-        // Index 0 is always owned, so this branch only sets up the select state.
+        // The price label sits under the buy button, so it shows only with it. A purchase or the
+        // first page hides it.
+        ball_buy_coin.SetActive(true);
+        // Index 0 is always owned, so this branch sets up the select state and hides the label.
         if (i == 0)
         {
             buyButton.gameObject.SetActive(false);
@@ -854,8 +855,7 @@ public class Ball_Selecttion : MonoBehaviour
             }
             else
             {
-                // The price label is not hidden in this branch. It keeps any active state left by
-                // an earlier page.
+                // The price label stays active here, hidden with the buy button.
                 buyButton.gameObject.SetActive(false);
                 select.gameObject.SetActive(true);
                 IsBus2 = true;
