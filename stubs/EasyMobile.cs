@@ -9,7 +9,6 @@ namespace UnityEngine.SocialPlatforms
 {
     public class Leaderboard
     {
-        public string id;
         public long score;
     }
 }
@@ -24,7 +23,7 @@ namespace EasyMobile
         {
             if (!leaderboards.ContainsKey(name))
             {
-                leaderboards[name] = new Leaderboard { id = name };
+                leaderboards[name] = new Leaderboard();
             }
             return leaderboards[name];
         }
