@@ -25,7 +25,7 @@ public static class Scenes
         shop.btnnext1 = AddButton(screen, "next", shop.busfinalnext);
         shop.btnpre = AddButton(screen, "previous", shop.busfinalpre);
         shop.buyButton = AddButton(screen, "buy", shop.Buybutton).GetComponent<Button>();
-        shop.ball_buy_coin = Child(shop.buyButton.gameObject, "ball_buy_coin");
+        shop.ball_buy_coin = Child(screen, "ball_buy_coin");
         Child(Child(shop.ball_buy_coin, "coin"), "price").AddComponent<Text>();
         shop.select = AddButton(screen, "select", shop.Select).GetComponent<Button>();
         AddButton(screen, "back", shop.back);

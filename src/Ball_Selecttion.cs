@@ -62,12 +62,14 @@ public class Ball_Selecttion : MonoBehaviour
     public List<GameObject> balls = new List<GameObject>();
 
     /// <summary>
-    /// Hides every pop-up and the buy button, and marks only the first ball as usable. Ownership of
-    /// the other balls is restored later from PlayerPrefs by BuyOrNot as each page is visited.
+    /// Hides every pop-up, the buy button and its price, and marks only the first ball as usable.
+    /// Ownership of the other balls is restored later from PlayerPrefs by BuyOrNot as each page is
+    /// visited.
     /// </summary>
     void Start()
     {
         buyButton.gameObject.SetActive(false);
+        ball_buy_coin.SetActive(false);
         sorrypop.SetActive(false);
         internetpop.SetActive(false);
         videopop.SetActive(false);
@@ -826,16 +828,13 @@ public class Ball_Selecttion : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets up the buttons for the current index. If the ball is locked, it shows buy and hides
-    /// select. If it is owned, it does the reverse and raises the matching IsBus flag, so isselect
-    /// will accept the ball later in this session.
+    /// Sets up the buttons for the current index. If the ball is locked, it shows buy and its price
+    /// and hides select. If it is owned, it does the reverse and raises the matching IsBus flag, so
+    /// isselect will accept the ball later in this session.
     /// </summary>
     public void BuyOrNot()
     {
-        // The price label sits under the buy button, so it shows only with it. A purchase or the
-        // first page hides it.
-        ball_buy_coin.SetActive(true);
-        // Index 0 is always owned, so this branch sets up the select state and hides the label.
+        // Index 0 is always owned, so this branch only sets up the select state.
         if (i == 0)
         {
             buyButton.gameObject.SetActive(false);
@@ -855,7 +854,6 @@ public class Ball_Selecttion : MonoBehaviour
             }
             else
             {
-                // The price label stays active here, hidden with the buy button.
                 buyButton.gameObject.SetActive(false);
                 select.gameObject.SetActive(true);
                 IsBus2 = true;
@@ -1131,7 +1129,8 @@ public class Ball_Selecttion : MonoBehaviour
                 IsBus20 = true;
             }
         }
-
+        // The price label shows only beside the buy button, that is for a locked ball.
+        ball_buy_coin.SetActive(buyButton.gameObject.activeSelf);
     }
 
     /// <summary>
