@@ -120,9 +120,9 @@ public class Ball_Selecttion : MonoBehaviour
         {
             gameObject.SetActive(false);
         }
-        // Adds about one second per second of frame time. The division by 1 changes nothing. The
-        // value is reset to 0 on every page change, which restarts the price count-up.
-        smoothTime += Time.smoothDeltaTime / 1;
+        // Adds about one second per second of frame time. The value is reset to 0 on every page
+        // change, which restarts the price count-up.
+        smoothTime += Time.smoothDeltaTime;
 
         // The price table for indices 1 to 19. Each value must match the amount that isbuyball
         // checks and deducts for the same index, or the label will show a price different from the
