@@ -144,9 +144,7 @@ public class CarFunctionality : MonoBehaviour
     /// </summary>
     void Animation(Vector3 data)
     {
-        var target = Mathf.Lerp(0, data.x, timer);
-        speedBar.size = target;
-        var target1 = Mathf.Lerp(0, data.y, timer);
-        handlingBar.size = target1;
+        speedBar.size = Mathf.Lerp(0, data.x, timer);
+        handlingBar.size = Mathf.Lerp(0, data.y, timer);
     }
 }

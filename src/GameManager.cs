@@ -29,7 +29,6 @@ public class GameManager : MonoBehaviour
     {
         totalcoin.text = GlobalValue.totalCoin.ToString();
         // The label is the build index minus one, so scene 3 shows "Level 2".
-        int result = (Application.loadedLevel - 1);
-        levels.text = "Level "+result;
+        levels.text = "Level " + (Application.loadedLevel - 1);
     }
 }
