@@ -9,14 +9,14 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs of the shop and the level, through the example's scenes and the commands it feeds.
+/// What the shop and the level do, through the example's scenes and the commands it feeds.
 /// The engine's state is static, so each test starts from DeleteAll and an empty scene.
 /// </summary>
-public class JobTests
+public class GameTests
 {
     private readonly StringWriter output = new StringWriter();
 
-    public JobTests()
+    public GameTests()
     {
         PlayerPrefs.DeleteAll();
         Engine.Load(0);
